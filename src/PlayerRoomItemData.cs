@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+[JsonObject]
+public class PlayerRoomItemData
+{
+    /// <summary>
+    /// Only meaningful for items whose price is not free.
+    /// </summary>
+    public bool IsPurchased;
+}
