@@ -1,0 +1,8 @@
+using Newtonsoft.Json;
+
+public class AmuletItemModel : ItemModel
+{
+    // Seconds.
+    [JsonProperty]
+    public float LifeTime;
+}

@@ -1,0 +1,6 @@
+using System;
+
+public static class CHHelper
+{
+	public static string GetRemainigTimeStringDays( float seconds ) => TimeSpan.FromSeconds( Math.Ceiling( seconds ) ).ToString( @"d\d\ h\:mm\:ss" );
+}

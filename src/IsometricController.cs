@@ -1,0 +1,6 @@
+public class IsometricController : MonoBehaviourEx
+{
+	public static IsometricController Instance;
+
+	void Awake() => Instance = this;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MonoBehaviourEx : MonoBehaviour
+{
+	protected virtual void OnDestroy() { }
+}

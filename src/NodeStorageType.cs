@@ -1,0 +1,5 @@
+public enum NodeStorageType
+{
+    Dynamic,
+    AlwaysStatic
+}
