@@ -1,4 +1,4 @@
-// The bank prefab's objects, wired as the prefab would.
+// What the bank prefab holds, wired as it would be.
 using System.Linq;
 using UnityEngine;
 

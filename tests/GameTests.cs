@@ -10,9 +10,9 @@ using Object = UnityEngine.Object;
 public class GameTests
 {
 	static readonly InstancesManager instances = Scene.Add<InstancesManager>("Instances");
-	readonly PlayerController player = Singleton<PlayerController>.Instance;
-	readonly BankViewController bank = Scene.Bank();
-	readonly MemoryCardsGame game = MiniGameControllerFactory.Create<MemoryCardsGame>(instances);
+	PlayerController player = Singleton<PlayerController>.Instance;
+	BankViewController bank = Scene.Bank();
+	MemoryCardsGame game = MiniGameControllerFactory.Create<MemoryCardsGame>(instances);
 
 	public GameTests()
 	{
