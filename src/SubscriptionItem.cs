@@ -141,6 +141,7 @@ public class SubscriptionItem : MonoBehaviourEx
 		customEvenParams.AddParam( "CurrentLevel", Singleton<PlayerController>.Instance.PlayerInfo.Level );
 		Analytics.CustomEvent( "Subscription", customEvenParams );
 
+		ProductsManager.OnTransactionComplete -= ProductsManager_OnTransactionComplete;
 		ProductsManager.OnTransactionComplete += ProductsManager_OnTransactionComplete;
 		Singleton<PlayerController>.Instance.BuyItem( Singleton<PlayerController>.Instance.GetShopModelItem( new InventoryModel.Item( subscriptionItem.AssignedItemModel.Model, 1 ) ), 1 );
 	}

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: objects, components and a player loop run by hand.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -69,7 +68,7 @@ public static class Resources
 	{
 		T asset = new T { name = path };
 		if (asset is TextAsset text)
-			text.text = File.ReadAllText(AppContext.BaseDirectory + "Resources/" + path + ".json");
+			text.text = System.IO.File.ReadAllText(AppContext.BaseDirectory + "Resources/" + path + ".json");
 		return asset;
 	}
 }

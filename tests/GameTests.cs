@@ -4,9 +4,7 @@ using MiniGames.MemoryCards;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
-using Object = UnityEngine.Object;
 
-// One class, as the game's state is static.
 public class GameTests
 {
 	static readonly InstancesManager instances = Scene.Add<InstancesManager>("Instances");
@@ -106,10 +104,10 @@ public class GameTests
 	{
 		bank.Open();
 		bank.subscriptionItem.OnInfoClicked();
-		var box = Object.FindObjectOfType<MessageBox>();
+		var box = GameObject.FindObjectOfType<MessageBox>();
 		Assert.Equal("Renews monthly. OK", box.text.text + " " + box.buttonText.text);
 		box.OnButtonClicked();
-		Assert.Null(Object.FindObjectOfType<MessageBox>());
+		Assert.Null(GameObject.FindObjectOfType<MessageBox>());
 	}
 
 	[Fact]
@@ -117,7 +115,7 @@ public class GameTests
 	{
 		AddAmulet();
 		bank.Open();
-		Object.Destroy(bank.subscriptionItem.gameObject);
+		GameObject.Destroy(bank.subscriptionItem.gameObject);
 		Application.RunFrame(3e6f);
 		Shows("x1 [Timer 30d 0:00:00]");
 	}
