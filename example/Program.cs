@@ -11,7 +11,7 @@ BankViewController bank = Scene.Bank();
 bank.Open();
 Console.WriteLine(Scene.Show(bank.subscriptionItem));
 bank.subscriptionItem.SendMessage("OnInfoClicked");
-MessageBox box = UnityEngine.Object.FindObjectOfType<MessageBox>();
+MessageBox box = GameObject.FindObjectOfType<MessageBox>();
 Console.WriteLine("Box: " + box.text.text + " [" + box.buttonText.text + "]");
 box.SendMessage("OnButtonClicked");
 bank.subscriptionItem.SendMessage("OnBuyClicked");
