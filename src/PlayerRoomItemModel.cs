@@ -25,7 +25,7 @@ public class PlayerRoomItemModel : ItemModel
         }
     }
 
-    public bool IsAviable
+    public bool IsAvailable
     {
         // Free items count as available without a purchase; any other price needs IsPurchased.
         get { return PriceResource == PriceType.Free || Data.IsPurchased; }

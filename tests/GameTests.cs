@@ -46,15 +46,15 @@ public class GameTests
 	}
 
 	[Fact]
-	public void RoomItemIsAviableWhenFreeOrPurchased()
+	public void RoomItemIsAvailableWhenFreeOrPurchased()
 	{
 		var sofa = (PlayerRoomItemModel)InstancesManager.Data.GetNode("Items.Sofa");
-		Assert.False(sofa.IsAviable);
+		Assert.False(sofa.IsAvailable);
 		sofa.Data.IsPurchased = true;
-		Assert.True(sofa.IsAviable && sofa.RatingPoints == 3);
+		Assert.True(sofa.IsAvailable && sofa.RatingPoints == 3);
 		sofa.Data.IsPurchased = false;
 		sofa.PriceResource = ItemModel.PriceType.Free;
-		Assert.True(sofa.IsAviable);
+		Assert.True(sofa.IsAvailable);
 	}
 
 	[Fact]
