@@ -2,5 +2,5 @@ using System;
 
 public static class CHHelper
 {
-	public static string GetRemainigTimeStringDays( float seconds ) => TimeSpan.FromSeconds( Math.Ceiling( seconds ) ).ToString( @"d\d\ h\:mm\:ss" );
+	public static string GetRemainingTimeStringDays( float seconds ) => TimeSpan.FromSeconds( Math.Ceiling( seconds ) ).ToString( @"d\d\ h\:mm\:ss" );
 }

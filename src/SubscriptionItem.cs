@@ -128,7 +128,7 @@ public class SubscriptionItem : MonoBehaviourEx
 	{
 		if( obj.AmuletName == subscriptionAmuletID )
 		{
-			timer.text = CHHelper.GetRemainigTimeStringDays( obj.LifeTimer );
+			timer.text = CHHelper.GetRemainingTimeStringDays( obj.LifeTimer );
 		}
 	}
 
