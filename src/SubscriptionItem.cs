@@ -136,10 +136,10 @@ public class SubscriptionItem : MonoBehaviourEx
 	{
 		GameAnalytics.NewDesignEvent( "Subscription:BuyClicked" );
 
-		CustomEventParams customEvenParams = new CustomEventParams();
-		customEvenParams.AddParam( "Name", "BuyClicked" );
-		customEvenParams.AddParam( "CurrentLevel", Singleton<PlayerController>.Instance.PlayerInfo.Level );
-		Analytics.CustomEvent( "Subscription", customEvenParams );
+		CustomEventParams customEventParams = new CustomEventParams();
+		customEventParams.AddParam( "Name", "BuyClicked" );
+		customEventParams.AddParam( "CurrentLevel", Singleton<PlayerController>.Instance.PlayerInfo.Level );
+		Analytics.CustomEvent( "Subscription", customEventParams );
 
 		ProductsManager.OnTransactionComplete -= ProductsManager_OnTransactionComplete;
 		ProductsManager.OnTransactionComplete += ProductsManager_OnTransactionComplete;
@@ -157,10 +157,10 @@ public class SubscriptionItem : MonoBehaviourEx
 		{
 			GameAnalytics.NewDesignEvent( "Subscription:BuySuccess" );
 
-			CustomEventParams customEvenParams = new CustomEventParams();
-			customEvenParams.AddParam( "Name", "BuySuccess" );
-			customEvenParams.AddParam( "CurrentLevel", Singleton<PlayerController>.Instance.PlayerInfo.Level );
-			Analytics.CustomEvent( "Subscription", customEvenParams );
+			CustomEventParams customEventParams = new CustomEventParams();
+			customEventParams.AddParam( "Name", "BuySuccess" );
+			customEventParams.AddParam( "CurrentLevel", Singleton<PlayerController>.Instance.PlayerInfo.Level );
+			Analytics.CustomEvent( "Subscription", customEventParams );
 			// Only close the bank when IsometricController exists.
 			if( IsometricController.Instance != null )
 			{
@@ -171,11 +171,11 @@ public class SubscriptionItem : MonoBehaviourEx
 		{
 			GameAnalytics.NewDesignEvent( "Subscription:BuyFailed:" + status );
 
-			CustomEventParams customEvenParams = new CustomEventParams();
-			customEvenParams.AddParam( "Name", "BuyFailed" );
-			customEvenParams.AddParam( "Reason", status );
-			customEvenParams.AddParam( "CurrentLevel", Singleton<PlayerController>.Instance.PlayerInfo.Level );
-			Analytics.CustomEvent( "Subscription", customEvenParams );
+			CustomEventParams customEventParams = new CustomEventParams();
+			customEventParams.AddParam( "Name", "BuyFailed" );
+			customEventParams.AddParam( "Reason", status );
+			customEventParams.AddParam( "CurrentLevel", Singleton<PlayerController>.Instance.PlayerInfo.Level );
+			Analytics.CustomEvent( "Subscription", customEventParams );
 		}
 	}
 
